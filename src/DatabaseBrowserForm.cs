@@ -30,12 +30,12 @@ public sealed partial class DatabaseBrowserForm : Form {
         ConnectionSettings2.TertiaryText = _pwdText.Text;
         ConnectionSettings2.IsEnabled = false;
 
-        if ((DataSources.bl().bx(ConnectionSettings2.PrimaryText, StringResources.DecodeString(-687917211), ConnectionSettings2.SecondaryText, ConnectionSettings2.TertiaryText, false, false)) == true) {
-            MessageHelper.cj(StringResources.DecodeString(-687930687), StringResources.DecodeString(-687920623));
+        if ((DataSources.LocalDBInstance().Connect(ConnectionSettings2.PrimaryText, StringResources.DecodeString(-687917211), ConnectionSettings2.SecondaryText, ConnectionSettings2.TertiaryText, false, false)) == true) {
+            MessageHelper.ShowInfo(StringResources.DecodeString(-687930687), StringResources.DecodeString(-687920623));
             this.metaFill();
             return;
         } else {
-            MessageHelper.ck(StringResources.DecodeString(-687930631), StringResources.DecodeString(-687920818));
+            MessageHelper.ShowError(StringResources.DecodeString(-687930631), StringResources.DecodeString(-687920818));
             return;
         }
     }
@@ -45,23 +45,23 @@ public sealed partial class DatabaseBrowserForm : Form {
             return;
         }
 
-        MessageHelper.cj(StringResources.DecodeString(-687917584), 0, 0, false);
+        MessageHelper.ShowProgress(StringResources.DecodeString(-687917584), 0, 0, false);
         ConnectionSettings frmStuff = new ConnectionSettings();
         string __database;
         if (_loadDB.SelectedItem.ToString() == StringResources.DecodeString(-687917211)) {
-            frmStuff = DataSources.bl();
+            frmStuff = DataSources.LocalDBInstance();
         }
         else {
             __database = _loadDB.SelectedItem.ToString().Substring(9);
-            frmStuff.bx(DataSources.bk(__database));
+            frmStuff.Connect(DataSources.DatabaseConnectionString(__database));
         }
 
         DataQuery _meta = new DataQuery(frmStuff);
         _metaDisplayTreeView.Nodes.Clear();
-        _meta.cf(StringResources.DecodeString(-687917007), true, true);
+        _meta.doQuery(StringResources.DecodeString(-687917007), true, true);
         string __l;
-        for (int ridx = 0; ridx < _meta.rf(); ridx++) {
-            __l = _meta.ce(StringResources.DecodeString(-687916911), ridx);
+        for (int ridx = 0; ridx < _meta.numberOfRows(); ridx++) {
+            __l = _meta.getStringById(StringResources.DecodeString(-687916911), ridx);
             _metaDisplayTreeView.Nodes.Add(__l);
             _metaDisplayTreeView.Nodes[ridx].ImageIndex = 0;
             _metaDisplayTreeView.Nodes[ridx].Nodes.Add(StringResources.DecodeString(-687916052));
@@ -69,7 +69,7 @@ public sealed partial class DatabaseBrowserForm : Form {
             _metaDisplayTreeView.Nodes[ridx].Nodes[0].SelectedImageIndex = 0;
         }
         _metaDisplayTreeView.EndUpdate();
-        MessageHelper.cj();
+        MessageHelper.HideProgress();
     }
         
     private void expand(object sender, TreeViewCancelEventArgs e) {
@@ -78,29 +78,29 @@ public sealed partial class DatabaseBrowserForm : Form {
             ConnectionSettings frmStuff = new ConnectionSettings();
             string __database;
             if (_loadDB.SelectedItem.ToString() == StringResources.DecodeString(-687917211)) {
-                frmStuff = DataSources.bl();
+                frmStuff = DataSources.LocalDBInstance();
             }
             else {
                 __database = _loadDB.SelectedItem.ToString().Substring(9);
-                frmStuff.bx(DataSources.bk(__database));
+                frmStuff.Connect(DataSources.DatabaseConnectionString(__database));
             }
 
             DataQuery _meta = new DataQuery(frmStuff);
             string __val = e.Node.Text;
-            _meta.cf(StringResources.DecodeString(-687917588) + __val + StringResources.DecodeString(-687917522), true, true);
+            _meta.doQuery(StringResources.DecodeString(-687917588) + __val + StringResources.DecodeString(-687917522), true, true);
             string output;
             string tn;
-            for (int ridx = 0; ridx < _meta.rf(); ridx++) {
-                output = _meta.ce(StringResources.DecodeString(-687919405), ridx);
+            for (int ridx = 0; ridx < _meta.numberOfRows(); ridx++) {
+                output = _meta.getStringById(StringResources.DecodeString(-687919405), ridx);
                 output = output + StringResources.DecodeString(-687930606);
-                output = output + _meta.ce(StringResources.DecodeString(-687919144), ridx);
-                tn = _meta.ce(StringResources.DecodeString(-687915866), ridx);
+                output = output + _meta.getStringById(StringResources.DecodeString(-687919144), ridx);
+                tn = _meta.getStringById(StringResources.DecodeString(-687915866), ridx);
                 
                 if (tn != string.Empty) {
                     output = output + StringResources.DecodeString(-687917444) + tn + StringResources.DecodeString(-687915622);
                 }
                 
-                string df = _meta.ce(StringResources.DecodeString(-687915783), ridx);
+                string df = _meta.getStringById(StringResources.DecodeString(-687915783), ridx);
 
                 if (df == string.Empty) {
                     output = output + StringResources.DecodeString(-687917465);
@@ -179,12 +179,12 @@ public sealed partial class DatabaseBrowserForm : Form {
     
     //===== DbServer FUNCTIONS
     private void metaFill() {
-        DataQuery query = new DataQuery(DataSources.bl());
-        query.cf(StringResources.DecodeString(-687929342), true, true);
+        DataQuery query = new DataQuery(DataSources.LocalDBInstance());
+        query.doQuery(StringResources.DecodeString(-687929342), true, true);
         _loadDB.Items.Clear();
         if (query != null) {
-            for (int ridx = 0; ridx < query.rf(); ridx++) {
-                _loadDB.Items.Add(query.ce(StringResources.DecodeString(-687919521), ridx));
+            for (int ridx = 0; ridx < query.numberOfRows(); ridx++) {
+                _loadDB.Items.Add(query.getStringById(StringResources.DecodeString(-687919521), ridx));
             }
         }
     }
@@ -194,31 +194,31 @@ public sealed partial class DatabaseBrowserForm : Form {
             return;
         }
             
-        MessageHelper.cj(StringResources.DecodeString(-687930478), 0, 0, false);
+        MessageHelper.ShowProgress(StringResources.DecodeString(-687930478), 0, 0, false);
         this.Enabled = false;
         _dataGridView.DataSource = null;
         DataQuery query = new DataQuery(string.Empty);
             
         if (_loadDB.SelectedItem.ToString() == StringResources.DecodeString(-687917211)) {
-            query.ce(DataSources.bl());
+            query.conexion(DataSources.LocalDBInstance());
         }
         else {
             string dbuff = _loadDB.SelectedItem.ToString().Substring(9);
-            query.rg().bx(DataSources.bk(dbuff));
+            query.getConexion().Connect(DataSources.DatabaseConnectionString(dbuff));
         }
             
         try {
-            query.cf(_query, true, true);
+            query.doQuery(_query, true, true);
         } catch {
-            MessageHelper.cj();
+            MessageHelper.HideProgress();
         }
             
         this.Enabled = true;
-        if (query.ce() == false) {
-            if (query.re() != null) {
-                this.processRecordSet(query.re());
+        if (query.hasError() == false) {
+            if (query.getDataTable() != null) {
+                this.processRecordSet(query.getDataTable());
                 try {
-                    _dataGridView.DataSource = query.re();
+                    _dataGridView.DataSource = query.getDataTable();
                 } catch {
                         
                 }
@@ -239,7 +239,7 @@ public sealed partial class DatabaseBrowserForm : Form {
             _rowCountLabel.Text = StringResources.DecodeString(-687930419);
         }
             
-        MessageHelper.cj();
+        MessageHelper.HideProgress();
         this.Focus();
     }
         

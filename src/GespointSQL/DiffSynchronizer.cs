@@ -21,29 +21,29 @@ public sealed class DiffSynchronizer
     {
         dsSQL.Clear();
         dsOper = dsSQL;
-        MessageHelper.Mostrar(string.Empty, 0, 0, false);
+        MessageHelper.ShowProgress(string.Empty, 0, 0, false);
         if (!conexRef.testConexion(false) || !conexComp.testConexion(false))
         {
-            MessageHelper.Ocultar();
-            MessageHelper.MostrarError("Compruebe la conexión con la base de datos", "Comparación de bases de datos");
+            MessageHelper.HideProgress();
+            MessageHelper.ShowError("Compruebe la conexión con la base de datos", "Comparación de bases de datos");
             return false;
         }
-        MessageHelper.Mostrar("Comparando bases de datos...", 0, 0, false);
+        MessageHelper.ShowProgress("Comparando bases de datos...", 0, 0, false);
         dsDif.Clear();
-        MessageHelper.Mostrar("Seleccionado tablas", 0, 0, false);
+        MessageHelper.ShowProgress("Seleccionado tablas", 0, 0, false);
         bdRef.conexion(conexRef);
-        bdRef.doQuery("Select Distinct(name) From sysobjects Where Type='U' Order By name", true, true);
+        bdRef.doQuery("Select TABLE_NAME, COLUMN_NAME, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, IS_NULLABLE, COLUMN_DEFAULT, ORDINAL_POSITION From INFORMATION_SCHEMA.COLUMNS Order By TABLE_NAME, ORDINAL_POSITION", true, true);
         string tablaRef, tablaComp, codigo;
         DataQuery bdTablaOri = new DataQuery(conexRef);
         bdTablaOri.doQuery(StringResources.DecodeString(-687921257), true, true);
         if (bdRef.numberOfRows() == 0 || bdTablaOri.numberOfRows() == 0)
         {
-            MessageHelper.MostrarError("No se han encontrado tablas.", "Comparación de bases de datos");
+            MessageHelper.ShowError("No se han encontrado tablas.", "Comparación de bases de datos");
             return false;
         }
-        MessageHelper.Mostrar("Conectando...", 0, 0, false);
+        MessageHelper.ShowProgress("Conectando...", 0, 0, false);
         bdCom.conexion(conexComp);
-        bdCom.doQuery("Select Distinct(name) From sysobjects Where Type='U' Order By name", true, true);
+        bdCom.doQuery("Select TABLE_NAME, COLUMN_NAME, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, IS_NULLABLE, COLUMN_DEFAULT, ORDINAL_POSITION From INFORMATION_SCHEMA.COLUMNS Order By TABLE_NAME, ORDINAL_POSITION", true, true);
         DataQuery bdTablaComp = new DataQuery(conexComp);
         bdTablaComp.doQuery(StringResources.DecodeString(-687921257), true, true);
 
@@ -57,7 +57,7 @@ public sealed class DiffSynchronizer
         for (int i = 0; i < bdListaComp.numberOfRows(); i++)
         {
             tablaComp = bdListaComp.getStringById(StringResources.DecodeString(-687916911), i);
-            MessageHelper.Mostrar(StringResources.DecodeString(-687916928) + tablaComp + StringResources.DecodeString(-687916878), i, bdListaComp.numberOfRows(), false);
+            MessageHelper.ShowProgress(StringResources.DecodeString(-687916928) + tablaComp + StringResources.DecodeString(-687916878), i, bdListaComp.numberOfRows(), false);
             filas = bdRef.getDataTable().Select(StringResources.DecodeString(-687916887) + tablaComp + StringResources.DecodeString(-687920377));
             if (filas.GetLength(0) == 0)
             {
@@ -72,7 +72,7 @@ public sealed class DiffSynchronizer
             string tabla = bdTablaComp.getStringById(StringResources.DecodeString(-687916911), i);
             string campo = bdTablaComp.getStringById(StringResources.DecodeString(-687919405), i);
             string detalle = bdTablaComp.getStringById(StringResources.DecodeString(-687916831), i);
-            MessageHelper.Mostrar(StringResources.DecodeString(-687916777) + tabla + StringResources.DecodeString(-687916749), i, bdTablaComp.numberOfRows(), false);
+            MessageHelper.ShowProgress(StringResources.DecodeString(-687916777) + tabla + StringResources.DecodeString(-687916749), i, bdTablaComp.numberOfRows(), false);
             DataTable dtOri = bdTablaOri.getDataTable();
             filas = dtOri.Select(StringResources.DecodeString(-687916887) + tabla
                 + StringResources.DecodeString(-687919170) + campo
@@ -92,7 +92,7 @@ public sealed class DiffSynchronizer
         for (int i = 0; i < bdListaRef.numberOfRows(); i++)
         {
             tablaRef = bdListaRef.getStringById(StringResources.DecodeString(-687916911), i);
-            MessageHelper.Mostrar(StringResources.DecodeString(-687916928) + tablaRef + StringResources.DecodeString(-687916667), i, bdListaRef.numberOfRows(), false);
+            MessageHelper.ShowProgress(StringResources.DecodeString(-687916928) + tablaRef + StringResources.DecodeString(-687916667), i, bdListaRef.numberOfRows(), false);
             filas = bdCom.getDataTable().Select(StringResources.DecodeString(-687916887) + tablaRef + StringResources.DecodeString(-687920377));
             if (filas.GetLength(0) == 0)
             {
@@ -108,7 +108,7 @@ public sealed class DiffSynchronizer
                 filas = bdCom.getDataTable().Select(StringResources.DecodeString(-687916887) + tablaRef + StringResources.DecodeString(-687920377));
                 for (int j = 0; j < filas.GetLength(0); j++)
                 {
-                    string campoComp = CheckedValueHelper.ToStr(filas[j][StringResources.DecodeString(-687919405)], 0);
+                    string campoComp = CheckedValueHelper.ToText(filas[j][StringResources.DecodeString(-687919405)], 0);
                     if (!ExisteColumna(tablaRef, campoComp, true))
                     {
                         EliminarColumna(tablaRef, campoComp, conexComp);
@@ -119,7 +119,7 @@ public sealed class DiffSynchronizer
             filas = bdRef.getDataTable().Select(StringResources.DecodeString(-687916887) + tablaRef + StringResources.DecodeString(-687920377));
             for (int j = 0; j < filas.GetLength(0); j++)
             {
-                string campoRef = CheckedValueHelper.ToStr(filas[j][StringResources.DecodeString(-687919405)], 0);
+                string campoRef = CheckedValueHelper.ToText(filas[j][StringResources.DecodeString(-687919405)], 0);
                 CompararColumna(tablaRef, campoRef, conexRef, conexComp);
             }
         }
@@ -130,7 +130,7 @@ public sealed class DiffSynchronizer
             string tabla = bdTablaOri.getStringById(StringResources.DecodeString(-687916911), i);
             string campo = bdTablaOri.getStringById(StringResources.DecodeString(-687919405), i);
             string detalle = bdTablaOri.getStringById(StringResources.DecodeString(-687916831), i);
-            MessageHelper.Mostrar(StringResources.DecodeString(-687916492) + tabla + StringResources.DecodeString(-687916749), i, bdTablaOri.numberOfRows(), false);
+            MessageHelper.ShowProgress(StringResources.DecodeString(-687916492) + tabla + StringResources.DecodeString(-687916749), i, bdTablaOri.numberOfRows(), false);
             DataTable dtComp = bdTablaComp.getDataTable();
             filas = dtComp.Select(StringResources.DecodeString(-687916887) + tabla
                 + StringResources.DecodeString(-687919170) + campo
@@ -147,7 +147,7 @@ public sealed class DiffSynchronizer
             }
         }
 
-        MessageHelper.Ocultar();
+        MessageHelper.HideProgress();
         if (visualizador)
         {
             DifferencesForm fd = new DifferencesForm();
@@ -158,7 +158,7 @@ public sealed class DiffSynchronizer
             {
                 for (int i = 0; i < dsDif.GetTableCollection()[0].Rows.Count; i++)
                 {
-                    MessageHelper.Mostrar("Aplicando cambios...", i, dsDif.GetTableCollection()[0].Rows.Count, false);
+                    MessageHelper.ShowProgress("Aplicando cambios...", i, dsDif.GetTableCollection()[0].Rows.Count, false);
                     for (int j = 0; j < dsOper.GetTableCollection()[0].Rows.Count; j++)
                     {
                         if (dsOper.GetTableCollection()[0].Rows[j]["Codigo"].ToString() == dsDif.GetTableCollection()[0].Rows[i]["Codigo"].ToString())
@@ -168,7 +168,7 @@ public sealed class DiffSynchronizer
                     }
                 }
                 dsSQL = dsOper;
-                MessageHelper.Ocultar();
+                MessageHelper.HideProgress();
                 return true;
             }
             else
@@ -185,14 +185,14 @@ public sealed class DiffSynchronizer
         DataQuery bdRefAux = new DataQuery(conexRef);
         for (int j = 0; j < DSTrabajoSQL.GetOperacionesTable().Rows.Count; j++)
         {
-            MessageHelper.Mostrar("Aplicando cambios...", j, DSTrabajoSQL.GetOperacionesTable().Rows.Count, false);
+            MessageHelper.ShowProgress("Aplicando cambios...", j, DSTrabajoSQL.GetOperacionesTable().Rows.Count, false);
             string cod = DSTrabajoSQL.GetTableCollection()[0].Rows[j][StringResources.DecodeString(-687921784)].ToString();
             if (CheckedValueHelper.ToBool(DSTrabajoSQL.GetTableCollection()[0].Rows[j]["Marcada"]))
             {
                 bdRefAux.doQuery(cod, false, true);
             }
         }
-        MessageHelper.Ocultar();
+        MessageHelper.HideProgress();
     }
 
     public void ExportScript(ConnectionSettings conexRef, ref DSOperacionesSQL DSTrabajoSQL)
@@ -213,7 +213,7 @@ public sealed class DiffSynchronizer
         StringBuilder sb = new StringBuilder();
         for (int j = 0; j < DSTrabajoSQL.GetOperacionesTable().Rows.Count; j++)
         {
-            MessageHelper.Mostrar("Escribiendo archivo...", j, DSTrabajoSQL.GetOperacionesTable().Rows.Count, false);
+            MessageHelper.ShowProgress("Escribiendo archivo...", j, DSTrabajoSQL.GetOperacionesTable().Rows.Count, false);
             cad = DSTrabajoSQL.GetTableCollection()[0].Rows[j][StringResources.DecodeString(-687921784)].ToString();
             if (CheckedValueHelper.ToBool(DSTrabajoSQL.GetTableCollection()[0].Rows[j]["Marcada"]))
             {
@@ -222,7 +222,7 @@ public sealed class DiffSynchronizer
         }
         sw.Write(sb.ToString());
         sw.Close();
-        MessageHelper.Mostrar("Archivo exportado", "La operación de exportación ha terminado.");
+        MessageHelper.ShowInfo("Archivo exportado", "La operación de exportación ha terminado.");
     }
 
     public bool ConfirmOptions(ConnectionSettings conexRef, ConnectionSettings conexComp)
@@ -242,7 +242,7 @@ public sealed class DiffSynchronizer
         OptionsForm FFTables = new OptionsForm();
 
         if (FFTables.ShowDialog() == DialogResult.Cancel) {
-            MessageHelper.MostrarAviso("Aplicar cambios", "No se han aplicado cambios");
+            MessageHelper.ShowWarning("Aplicar cambios", "No se han aplicado cambios");
             return false;
         }
 
@@ -319,10 +319,10 @@ public sealed class DiffSynchronizer
         DataRow[] filasRef = dtRef.Select(StringResources.DecodeString(-687916887) + tabla
             + StringResources.DecodeString(-687919170) + campo
             + StringResources.DecodeString(-687920377));
-        tipoRef = CheckedValueHelper.ToStr(filasRef[0][StringResources.DecodeString(-687919144)], 0);
-        longitudRef = CheckedValueHelper.ToStr(filasRef[0][StringResources.DecodeString(-687915866)], 0);
-        nuloRef = CheckedValueHelper.ToStr(filasRef[0][StringResources.DecodeString(-687915833)], 0);
-        defectoRef = CheckedValueHelper.ToStr(filasRef[0][StringResources.DecodeString(-687915783)], 0);
+        tipoRef = CheckedValueHelper.ToText(filasRef[0][StringResources.DecodeString(-687919144)], 0);
+        longitudRef = CheckedValueHelper.ToText(filasRef[0][StringResources.DecodeString(-687915866)], 0);
+        nuloRef = CheckedValueHelper.ToText(filasRef[0][StringResources.DecodeString(-687915833)], 0);
+        defectoRef = CheckedValueHelper.ToText(filasRef[0][StringResources.DecodeString(-687915783)], 0);
         CheckedValueHelper.ToInt(filasRef[0][StringResources.DecodeString(-687915796)]);
         descripcionRef = tipoRef + StringResources.DecodeString(-687915771) + longitudRef
             + StringResources.DecodeString(-687915771) + nuloRef
@@ -358,10 +358,10 @@ public sealed class DiffSynchronizer
             DataRow[] filasComp = dtComp.Select(StringResources.DecodeString(-687916887) + tabla
                 + StringResources.DecodeString(-687919170) + campo
                 + StringResources.DecodeString(-687920377));
-            tipoComp = CheckedValueHelper.ToStr(filasComp[0][StringResources.DecodeString(-687919144)], 0);
-            longitudComp = CheckedValueHelper.ToStr(filasComp[0][StringResources.DecodeString(-687915866)], 0);
-            nuloComp = CheckedValueHelper.ToStr(filasComp[0][StringResources.DecodeString(-687915833)], 0);
-            defectoComp = CheckedValueHelper.ToStr(filasComp[0][StringResources.DecodeString(-687915783)], 0);
+            tipoComp = CheckedValueHelper.ToText(filasComp[0][StringResources.DecodeString(-687919144)], 0);
+            longitudComp = CheckedValueHelper.ToText(filasComp[0][StringResources.DecodeString(-687915866)], 0);
+            nuloComp = CheckedValueHelper.ToText(filasComp[0][StringResources.DecodeString(-687915833)], 0);
+            defectoComp = CheckedValueHelper.ToText(filasComp[0][StringResources.DecodeString(-687915783)], 0);
             CheckedValueHelper.ToInt(filasComp[0][StringResources.DecodeString(-687915796)]);
             descripcionComp = tipoComp + StringResources.DecodeString(-687915771) + longitudComp
                 + StringResources.DecodeString(-687915771) + nuloComp

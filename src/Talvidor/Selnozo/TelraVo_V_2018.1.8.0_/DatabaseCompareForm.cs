@@ -492,23 +492,23 @@ public sealed class DatabaseCompareForm : Form
             MessageHelper.ShowProgress("Cargando metadatos del origen ...", 0, 0, false);
             DataQuery tables = new DataQuery(settings);
             DataQuery columns = new DataQuery(settings);
-            tables.Execute("Select name,crdate from sysobjects where xtype='U' order by name", true, true);
-            for (int row = 0; row < tables.RowCount(); row++)
+            tables.doQuery("Select name,crdate from sysobjects where xtype='U' order by name", true, true);
+            for (int row = 0; row < tables.numberOfRows(); row++)
             {
-                string tableName = tables.GetValue("NAME", row);
+                string tableName = tables.getStringById("NAME", row);
                 this.tvOrigen.Nodes.Add(tableName);
-                columns.Execute("SP_Columns [" + tableName.Replace("]", "]]") + "]", true, true);
-                for (int col = 0; col < columns.RowCount(); col++)
+                columns.doQuery("SP_Columns [" + tableName.Replace("]", "]]") + "]", true, true);
+                for (int col = 0; col < columns.numberOfRows(); col++)
                 {
-                    string column = columns.GetValue("COLUMN_NAME", col);
+                    string column = columns.getStringById("COLUMN_NAME", col);
                     column = column + " ";
-                    column = column + columns.GetValue("TYPE_NAME", col);
-                    string length = columns.GetValue("LENGTH", col);
+                    column = column + columns.getStringById("TYPE_NAME", col);
+                    string length = columns.getStringById("LENGTH", col);
                     if (length != string.Empty)
                     {
                         column = column + "(" + length + ")";
                     }
-                    string remarks = columns.GetValue("REMARKS", col);
+                    string remarks = columns.getStringById("REMARKS", col);
                     if (remarks == string.Empty)
                     {
                         column = column + "   ";
@@ -570,23 +570,23 @@ public sealed class DatabaseCompareForm : Form
             MessageHelper.ShowProgress("Cargando metadatos del destino ...", 0, 0, false);
             DataQuery tables = new DataQuery(settings);
             DataQuery columns = new DataQuery(settings);
-            tables.Execute("Select name,crdate from sysobjects where xtype='U' order by name", true, true);
-            for (int row = 0; row < tables.RowCount(); row++)
+            tables.doQuery("Select name,crdate from sysobjects where xtype='U' order by name", true, true);
+            for (int row = 0; row < tables.numberOfRows(); row++)
             {
-                string tableName = tables.GetValue("NAME", row);
+                string tableName = tables.getStringById("NAME", row);
                 this.tvDestino.Nodes.Add(tableName);
-                columns.Execute("SP_Columns [" + tableName.Replace("]", "]]") + "]", true, true);
-                for (int col = 0; col < columns.RowCount(); col++)
+                columns.doQuery("SP_Columns [" + tableName.Replace("]", "]]") + "]", true, true);
+                for (int col = 0; col < columns.numberOfRows(); col++)
                 {
-                    string column = columns.GetValue("COLUMN_NAME", col);
+                    string column = columns.getStringById("COLUMN_NAME", col);
                     column = column + " ";
-                    column = column + columns.GetValue("TYPE_NAME", col);
-                    string length = columns.GetValue("LENGTH", col);
+                    column = column + columns.getStringById("TYPE_NAME", col);
+                    string length = columns.getStringById("LENGTH", col);
                     if (length != string.Empty)
                     {
                         column = column + "(" + length + ")";
                     }
-                    string remarks = columns.GetValue("REMARKS", col);
+                    string remarks = columns.getStringById("REMARKS", col);
                     if (remarks == string.Empty)
                     {
                         column = column + "   ";
@@ -653,10 +653,10 @@ public sealed class DatabaseCompareForm : Form
         else
         {
             ConnectionSettings source = new ConnectionSettings();
-            if (source.Connect(this.sourceConnection, "Persist Security Info=True", this.sourceUser, this.sourcePassword, this.sourceIntegratedSecurity, false))
+            if (source.Connect(this.sourceConnection, this.sourceCatalog, this.sourceUser, this.sourcePassword, this.sourceIntegratedSecurity, false))
             {
                 ConnectionSettings target = new ConnectionSettings();
-                if (!target.Connect(this.targetConnection, "Persist Security Info=True", this.targetUser, this.targetPassword, this.targetIntegratedSecurity, false))
+                if (!target.Connect(this.targetConnection, this.targetCatalog, this.targetUser, this.targetPassword, this.targetIntegratedSecurity, false))
                 {
                     MessageHelper.ShowWarning("No se pudo establecer conexion con la base de destino", "Mirebex");
                 }
@@ -812,7 +812,7 @@ public sealed class DatabaseCompareForm : Form
         if (settings != null)
         {
             DataQuery query = new DataQuery(settings);
-            query.Execute("select1", true, true);
+            query.doQuery("sp_databases", true, true);
             return query;
         }
         return null;
@@ -825,9 +825,9 @@ public sealed class DatabaseCompareForm : Form
         this.cbCatalogoOrigen.Items.Clear();
         if (query != null)
         {
-            for (int row = 0; row < query.RowCount(); row++)
+            for (int row = 0; row < query.numberOfRows(); row++)
             {
-                this.cbCatalogoOrigen.Items.Add(query.GetValue("DATABASE_NAME", row));
+                this.cbCatalogoOrigen.Items.Add(query.getStringById("DATABASE_NAME", row));
             }
         }
     }
@@ -839,9 +839,9 @@ public sealed class DatabaseCompareForm : Form
         this.cbCatalogoOrigenSQL.Items.Clear();
         if (query != null)
         {
-            for (int row = 0; row < query.RowCount(); row++)
+            for (int row = 0; row < query.numberOfRows(); row++)
             {
-                this.cbCatalogoOrigenSQL.Items.Add(query.GetValue("DATABASE_NAME", row));
+                this.cbCatalogoOrigenSQL.Items.Add(query.getStringById("DATABASE_NAME", row));
             }
         }
     }
@@ -853,9 +853,9 @@ public sealed class DatabaseCompareForm : Form
         this.cbCatalogoDestino.Items.Clear();
         if (query != null)
         {
-            for (int row = 0; row < query.RowCount(); row++)
+            for (int row = 0; row < query.numberOfRows(); row++)
             {
-                this.cbCatalogoDestino.Items.Add(query.GetValue("DATABASE_NAME", row));
+                this.cbCatalogoDestino.Items.Add(query.getStringById("DATABASE_NAME", row));
             }
         }
     }
@@ -867,9 +867,9 @@ public sealed class DatabaseCompareForm : Form
         this.cbCatalogoDestinoSQL.Items.Clear();
         if (query != null)
         {
-            for (int row = 0; row < query.RowCount(); row++)
+            for (int row = 0; row < query.numberOfRows(); row++)
             {
-                this.cbCatalogoDestinoSQL.Items.Add(query.GetValue("DATABASE_NAME", row));
+                this.cbCatalogoDestinoSQL.Items.Add(query.getStringById("DATABASE_NAME", row));
             }
         }
     }

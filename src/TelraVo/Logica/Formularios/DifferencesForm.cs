@@ -34,7 +34,7 @@ public sealed class DifferencesForm : Form {
 	
 	private void HandleShown( object sender, EventArgs e ) {
 		this.differencesGrid.DataSource = null;
-		this.differencesGrid.DataSource = this.Differences.sj()[0];
+		this.differencesGrid.DataSource = this.Differences.GetTableCollection()[0];
 	}
 	
 	private void HandleGridKeyDown( object sender, KeyEventArgs e ) {
@@ -50,10 +50,10 @@ public sealed class DifferencesForm : Form {
 	}
 	
 	private void HandleAcceptClick( object sender, EventArgs e ) {
-		if( MessageHelper.ru( StringResources.DecodeString( -687929276 ), StringResources.DecodeString( -687929205 ) ) == DialogResult.Yes ) {
+		if( MessageHelper.ShowQuestion( StringResources.DecodeString( -687929276 ), StringResources.DecodeString( -687929205 ) ) == DialogResult.Yes ) {
 			this.differencesGrid.Sort( this.differencesGrid.Columns[ this.orderColumn.Index ], System.ComponentModel.ListSortDirection.Ascending );
 			for( int i = 0; i < this.differencesGrid.Rows.Count; i++ ) {
-				this.Differences.sj()[ 0 ].Rows[ i ][ StringResources.DecodeString( -687922736 ) ] = this.differencesGrid.Rows[ i ].Cells[ StringResources.DecodeString( -687929156 ) ].Value;
+				this.Differences.GetTableCollection()[ 0 ].Rows[ i ][ StringResources.DecodeString( -687922736 ) ] = this.differencesGrid.Rows[ i ].Cells[ StringResources.DecodeString( -687929156 ) ].Value;
 			}
 			
 			this.DialogResult = DialogResult.OK;
@@ -66,7 +66,7 @@ public sealed class DifferencesForm : Form {
 		this.differencesGrid.Sort( this.differencesGrid.Columns[ this.orderColumn.Index ], System.ComponentModel.ListSortDirection.Ascending );
 		
 		for( int i = 0; i < this.differencesGrid.Rows.Count; i++ ) {
-			this.Differences.sj()[ 0 ].Rows[ i ][ StringResources.DecodeString( -687922736 ) ] = this.differencesGrid.Rows[ i ].Cells[ StringResources.DecodeString( -687929156 ) ].Value;
+			this.Differences.GetTableCollection()[ 0 ].Rows[ i ][ StringResources.DecodeString( -687922736 ) ] = this.differencesGrid.Rows[ i ].Cells[ StringResources.DecodeString( -687929156 ) ].Value;
 		}
 		
 		this.DialogResult = DialogResult.OK;
@@ -81,7 +81,7 @@ public sealed class DifferencesForm : Form {
 	}
 	private void HandleToggleSelectionClick( object sender, EventArgs e ) {
 		for( int i = 0; i < this.differencesGrid.SelectedRows.Count; i++ ) {
-			this.differencesGrid.SelectedRows[ i ].Cells[ StringResources.DecodeString( -687929156 ) ].Value = !CheckedValueHelper.qj( differencesGrid.SelectedRows[ i ].Cells[ StringResources.DecodeString( -687929156 ) ].Value );
+			this.differencesGrid.SelectedRows[ i ].Cells[ StringResources.DecodeString( -687929156 ) ].Value = !CheckedValueHelper.ToBool( differencesGrid.SelectedRows[ i ].Cells[ StringResources.DecodeString( -687929156 ) ].Value );
 		}
 	}
 	private void HandleToggleAllClick( object sender, EventArgs e ) {

@@ -64,7 +64,7 @@ internal sealed class LoginForm : Form {
 	}
 	
 	private void RejectLogin() {
-		MessageHelper.ck( StringResources.DecodeString( -687928340 ), StringResources.DecodeString( -687920818 ) );
+		MessageHelper.ShowError( StringResources.DecodeString( -687928340 ), StringResources.DecodeString( -687920818 ) );
 		this.passwordTextBox.Text = string.Empty;
 		this.userTextBox.Text = string.Empty;
 		

@@ -1,0 +1,6 @@
+namespace TelraVo {
+    public enum Side {
+        Source,
+        Target
+    }
+}
