@@ -7,7 +7,12 @@ namespace GespointSQL {
         private static void Main() {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new MainForm());
+            MainForm main = new MainForm();
+            try {
+                Application.Run(main);
+            } catch (ObjectDisposedException) when (main.IsDisposed) {
+                // Mono: a login that ends the program disposes the main window while it is still being shown.
+            }
         }
     }
 }

@@ -35,7 +35,9 @@ internal sealed class LoginForm : Form {
 		}
 		
 		this.DialogResult = DialogResult.Abort;
-		Application.Exit();
+		if( e.CloseReason != CloseReason.ApplicationExitCall ) {
+			Application.Exit();
+		}
 	}
 	
 	private void HandleUserKeyDown( object sender, KeyEventArgs e ) {
