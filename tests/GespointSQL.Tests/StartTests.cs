@@ -21,6 +21,8 @@ public class StartTests {
             dialogs.Done();
         }
         Assert.True(main.Visible);
+        Assert.Equal(strings[-687927327], main.Text);
+        Assert.Equal(strings[-687927455], Ui.Field<ToolStripButton>(main, "browseButton").Text);
         Ui.Click(main, "browseButton");
         Ui.Click(main, "compareButton");
         Assert.Equal(new[] { "DatabaseBrowserForm", "DatabaseCompareForm" }, main.MdiChildren.Select(f => f.GetType().Name).ToArray());
