@@ -13,8 +13,8 @@ public class StringTableTests {
             .Select(match => int.Parse(match.Groups[1].Value))
             .Distinct().ToList();
         var table = Ui.Strings;
-        Assert.Empty(used.Where(id => !table.ContainsKey(id)));
-        Assert.Empty(table.Keys.Where(id => !used.Contains(id)));
+        Assert.DoesNotContain(used, id => !table.ContainsKey(id));
+        Assert.DoesNotContain(table.Keys, id => !used.Contains(id));
     }
 
     [Fact]
