@@ -14,7 +14,6 @@ public static class CheckedValueHelper {
     }
 
     public static string ToText(object value, int length) {
-        string text = value == null || value is DBNull ? string.Empty : value.ToString();
-        return length > 0 && text.Length > length ? text.Substring(0, length) : text;
+        return value == null || value is DBNull ? string.Empty : value.ToString();
     }
 }

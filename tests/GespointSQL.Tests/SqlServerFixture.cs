@@ -59,15 +59,11 @@ public sealed class SqlServerFixture : IDisposable {
     }
 
     public DataTable Sql(string catalog, string sql) {
-        using (var connection = new SqlConnection(ConnectionString(catalog, Password))) {
+        using (var connection = new SqlConnection("Data Source=" + Server + ";Initial Catalog=" + catalog + ";User ID=" + User + ";Password=" + Password)) {
             var table = new DataTable();
             new SqlDataAdapter(sql, connection).Fill(table);
             return table;
         }
-    }
-
-    public string ConnectionString(string catalog, string password) {
-        return "Data Source=" + Server + ";Initial Catalog=" + catalog + ";User ID=" + User + ";Password=" + password;
     }
 
     public void Dispose() {

@@ -12,10 +12,6 @@ using Xunit;
 // dialogs the program opens answered in order from a WinForms timer: each step acts on the
 // dialog on top whenever another dialog has come to the top.
 internal sealed class Dialogs : IDisposable {
-    private static T Field<T>(object target, string name) {
-        return Ui.Field<T>(target, name);
-    }
-
     private readonly Queue<Action<Form>> steps;
     private Form lastAnswered;
     private int unexpected;
@@ -32,8 +28,8 @@ internal sealed class Dialogs : IDisposable {
     private void AnswerNext() {
         Form progress = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "ProgressForm" && f.Visible);
         if (progress != null) {
-            ProgressBar bar = Field<ProgressBar>(progress, "progressBar");
-            string shown = Field<Label>(progress, "statusLabel").Text + "|" + bar.Value + "/" + bar.Maximum;
+            ProgressBar bar = Ui.Field<ProgressBar>(progress, "progressBar");
+            string shown = Ui.Field<Label>(progress, "statusLabel").Text + "|" + bar.Value + "/" + bar.Maximum;
             if (Progress.LastOrDefault() != shown) {
                 Progress.Add(shown);
             }
@@ -43,7 +39,7 @@ internal sealed class Dialogs : IDisposable {
             return;
         }
         lastAnswered = dialog;
-        Seen.Add(dialog.Text + "|" + Field<string>(dialog, "msgbox_text"));
+        Seen.Add(dialog.Text + "|" + Ui.Field<string>(dialog, "msgbox_text"));
         Action<Form> step = Press(DialogResult.Cancel);
         if (steps.Count > 0) {
             step = steps.Dequeue();
@@ -83,10 +79,6 @@ internal static class Ui {
             }
         }
         return default(T);
-    }
-
-    public static void SetField(object target, string name, object value) {
-        target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
     }
 
     public static object Call(object target, string method, params object[] args) {
