@@ -38,6 +38,7 @@ public sealed class DiffSynchronizer
         bdTablaOri.doQuery(StringResources.DecodeString(-687921257), true, true);
         if (bdRef.numberOfRows() == 0 || bdTablaOri.numberOfRows() == 0)
         {
+            MessageHelper.HideProgress();
             MessageHelper.ShowError("No se han encontrado tablas.", "Comparación de bases de datos");
             return false;
         }
@@ -222,6 +223,7 @@ public sealed class DiffSynchronizer
         }
         sw.Write(sb.ToString());
         sw.Close();
+        MessageHelper.HideProgress();
         MessageHelper.ShowInfo("Archivo exportado", "La operación de exportación ha terminado.");
     }
 

@@ -145,6 +145,7 @@ public class ScriptDesignerTests {
             "ALTER TABLE [Clientes] ADD Ciudad varchar(30) NULL",
             "ALTER TABLE [Clientes] ADD CONSTRAINT [DF_Clientes_Ciudad] DEFAULT ('Madrid') FOR [Ciudad]",
             "ALTER TABLE [Clientes] ADD CONSTRAINT [UQ_Clientes_Email] UNIQUE ([Email])" }, File.ReadAllLines(file));
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == "ProgressForm" && f.Visible);
         Assert.Contains("Viejos", Column(destination, db, "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES"));
         File.Delete(file);
         form.Close();
@@ -176,13 +177,20 @@ public class ScriptDesignerTests {
     }
 
     [Fact]
-    public void WarnsWhenACatalogIsMissingOrBothSidesAreTheSameDatabase() {
+    public void WarnsWhenACatalogIsMissingOrEmptyOrBothSidesAreTheSameDatabase() {
+        string empty = db.Catalog(null);
         var form = Designer("A2000");
         Ui.Field<ComboBox>(form, "cbCatalogoOrigenSQL").SelectedIndex = -1;
         using (var dialogs = new Dialogs(Dialogs.Ok)) {
             Ui.Click(form, "btLeerMetadatos");
             Assert.Equal("Mirebex|Especifique catalogo de Origen", dialogs.Done()[0]);
         }
+        Ui.Choose(form, "cbCatalogoOrigenSQL", empty);
+        using (var dialogs = new Dialogs(Dialogs.Ok, Dialogs.Ok, Dialogs.Ok)) {
+            Ui.Click(form, "btAgregarScriptT");
+            Assert.Equal("Comparación de bases de datos|No se han encontrado tablas.", dialogs.Done()[2]);
+        }
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == "ProgressForm" && f.Visible);
         form.Close();
 
         form = new DatabaseCompareForm();
