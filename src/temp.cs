@@ -465,8 +465,7 @@ internal sealed class ProgressForm : System.Windows.Forms.Form {
         titlePanel.MouseMove += new System.Windows.Forms.MouseEventHandler(TitlePanel_MouseMove);
         titlePanel.MouseUp += new System.Windows.Forms.MouseEventHandler(TitlePanel_MouseUp);
     }
-    public ProgressForm(string status) {
-        InitializeComponent();
+    public ProgressForm(string status) : this() {
         SetStatus(status);
         Shown += new System.EventHandler(ProgressForm_Shown);
         base.Show();
@@ -704,6 +703,7 @@ public sealed class MainForm : System.Windows.Forms.Form {
         this.Visible = false;
         LoginForm login = new LoginForm();
         login.ShowDialog();
+        login.Dispose();
         if (login.DialogResult == System.Windows.Forms.DialogResult.Abort) {
             return;
         }

@@ -16,12 +16,13 @@ public sealed class DataQuery {
         this.settings = settings;
     }
 
-    public void doQuery(string sql, bool returnsRows, bool showErrors) {
+    public void doQuery(string sql, bool returnsRows, bool showErrors, params SqlParameter[] parameters) {
         table = null;
         error = false;
         try {
             using (SqlConnection connection = new SqlConnection(settings.ConnectionString)) {
                 SqlCommand command = new SqlCommand(sql, connection);
+                command.Parameters.AddRange(parameters);
                 connection.Open();
                 if (returnsRows) {
                     DataTable result = new DataTable();
@@ -74,6 +75,6 @@ public sealed class DataQuery {
         settings = destino;
         string catalogoOrigen = new SqlConnectionStringBuilder(origen.ConnectionString).InitialCatalog;
         string catalogoDestino = new SqlConnectionStringBuilder(destino.ConnectionString).InitialCatalog;
-        doQuery("EXEC [" + proceso + "] '" + catalogoOrigen + "', '" + catalogoDestino + "'", false, true);
+        doQuery("EXEC [" + proceso.Replace("]", "]]") + "] @origen, @destino", false, true, new SqlParameter("@origen", catalogoOrigen), new SqlParameter("@destino", catalogoDestino));
     }
 }

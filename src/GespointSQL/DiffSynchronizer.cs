@@ -104,7 +104,7 @@ public sealed class DiffSynchronizer
                 AgregarDiferencia(dsDif, string.Empty, string.Empty, string.Empty, tablaRef, string.Empty, string.Empty, StringResources.DecodeString(-687916527));
             }
             filas = bdRef.getDataTable().Select(StringResources.DecodeString(-687916887) + tablaRef + StringResources.DecodeString(-687920377));
-            if (filas.GetLength(0) > 1)
+            if (filas.GetLength(0) > 0)
             {
                 filas = bdCom.getDataTable().Select(StringResources.DecodeString(-687916887) + tablaRef + StringResources.DecodeString(-687920377));
                 for (int j = 0; j < filas.GetLength(0); j++)
@@ -155,6 +155,7 @@ public sealed class DiffSynchronizer
             fd.Differences = dsDif;
             fd.ShowDialog();
             Confirmed = fd.ConfirmedChanges;
+            fd.Dispose();
             if (fd.DialogResult == DialogResult.OK)
             {
                 for (int i = 0; i < dsDif.GetTableCollection()[0].Rows.Count; i++)

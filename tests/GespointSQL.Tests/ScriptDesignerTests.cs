@@ -153,7 +153,7 @@ public class ScriptDesignerTests {
 
     [Fact]
     public void RunsTheChosenDataProcessesOnTheDestination() {
-        string destination = db.Catalog(null,
+        string destination = db.Catalog("Procesos'Destino",
             "CREATE TABLE [Registro] ([Proceso] nvarchar(30) NULL, [Origen] nvarchar(30) NULL, [Destino] nvarchar(30) NULL)",
             "CREATE PROCEDURE [Tablas] @origen varchar(50), @destino varchar(50) AS INSERT INTO [Registro] VALUES ('Tablas', @origen, @destino)",
             "CREATE PROCEDURE [Claves primarias] @origen varchar(50), @destino varchar(50) AS INSERT INTO [Registro] VALUES ('Claves', @origen, @destino)");
@@ -195,6 +195,14 @@ public class ScriptDesignerTests {
 
         form = new DatabaseCompareForm();
         form.Show();
+        using (var dialogs = new Dialogs(Dialogs.Ok, Dialogs.Ok, Dialogs.Ok)) {
+            Ui.Click(form, "btLeerMetadatos");
+            Ui.Click(form, "btGenerarScriptTablas");
+            Ui.Choose(form, "cbTipoBDDorigen", "SQL SERVER");
+            Ui.Choose(form, "cbTipoBDDdestino", "SQL SERVER");
+            Ui.Click(form, "btAgregarScriptT");
+            Assert.Equal(new[] { "Mirebex|Especifique catalogo de Origen", "Mirebex|Especifique catalogo de Destino", "Mirebex|Especifique catalogo de Origen" }, dialogs.Done());
+        }
         using (var dialogs = new Dialogs(Dialogs.Ok, Dialogs.Ok, Dialogs.Ok, Dialogs.Ok, Dialogs.Ok)) {
             Ui.Choose(form, "cbTipoBDDorigen", "ACCESS");
             Ui.Choose(form, "cbTipoBDDdestino", "ACCESS");

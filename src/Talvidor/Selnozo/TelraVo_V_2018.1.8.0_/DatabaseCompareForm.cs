@@ -58,8 +58,8 @@ public sealed class DatabaseCompareForm : Form
     private string targetUser;
     private string sourcePassword;
     private string targetPassword;
-    private string sourceCatalog;
-    private string targetCatalog;
+    private string sourceCatalog = string.Empty;
+    private string targetCatalog = string.Empty;
     private bool sourceIntegratedSecurity;
     private bool targetIntegratedSecurity;
     private ConnectionSettings sourceSettings = new ConnectionSettings();
@@ -616,7 +616,7 @@ public sealed class DatabaseCompareForm : Form
         {
             MessageHelper.ShowWarning("Especifique catalogo de Destino", "Mirebex");
         }
-        else if ((((this.cbTipoBDDorigen.SelectedItem == this.cbTipoBDDdestino.SelectedItem) && (this.cbCatalogoOrigen.SelectedItem == this.cbCatalogoDestino.SelectedItem)) && !this.gbConfSQL.Enabled) && !this.gbConfSQLDestino.Enabled)
+        else if ((((this.cbTipoBDDorigen.SelectedItem == this.cbTipoBDDdestino.SelectedItem) && Equals(this.cbCatalogoOrigen.SelectedItem, this.cbCatalogoDestino.SelectedItem)) && !this.gbConfSQL.Enabled) && !this.gbConfSQLDestino.Enabled)
         {
             MessageHelper.ShowError("El  origen y destino no pueden ser la misma base de datos", "Talvidor");
         }
