@@ -94,8 +94,9 @@ class Tds(TcpClient c, string user, string pwd)
         else { w.Error(50000, 16, "Request type not supported by this stand-in."); w.Done(2, 0, 0); }
     }
 
-    // RPC: sp_executesql (procedure id 10) with NVARCHAR parameters: statement, declarations, then the values,
-    // which go into the statement as literals. Anything else is left to the caller's error.
+    // RPC: sp_executesql (procedure id 10) with NVARCHAR parameters of up to 4000 characters: statement,
+    // declarations, then the values, which go into the statement as literals. Anything else is left to the
+    // caller's error.
     static string Rpc(byte[] p)
     {
         int o = BitConverter.ToInt32(p, 0);
@@ -105,20 +106,11 @@ class Tds(TcpClient c, string user, string pwd)
         {
             string name = Encoding.Unicode.GetString(p, o + 1, p[o] * 2);
             o += 2 + p[o] * 2;
-            if (p[o] != 0xE7) return null;
-            bool plp = BitConverter.ToUInt16(p, o + 1) == 0xFFFF;
-            o += 8;
-            var v = new MemoryStream();
-            bool nul = plp ? BitConverter.ToUInt64(p, o) == ulong.MaxValue : BitConverter.ToUInt16(p, o) == 0xFFFF;
-            if (!plp) { if (!nul) v.Write(p, o + 2, BitConverter.ToUInt16(p, o)); o += 2 + (int)v.Length; }
-            else if (nul) o += 8;
-            else
-            {
-                int n;
-                for (o += 8; (n = BitConverter.ToInt32(p, o)) > 0; o += 4 + n) v.Write(p, o + 4, n);
-                o += 4;
-            }
-            vals.Add((name, nul ? null : Encoding.Unicode.GetString(v.ToArray())));
+            if (p[o] != 0xE7 || BitConverter.ToUInt16(p, o + 1) == 0xFFFF) return null;
+            int n = BitConverter.ToUInt16(p, o + 8);
+            o += 10;
+            vals.Add((name, n == 0xFFFF ? null : Encoding.Unicode.GetString(p, o, n)));
+            if (n != 0xFFFF) o += n;
         }
         if (vals.Count < 2) return null;
         var args = vals.Skip(2).ToDictionary(a => a.Name, a => a.Value == null ? "NULL" : Sql.Q1(a.Value), StringComparer.OrdinalIgnoreCase);
