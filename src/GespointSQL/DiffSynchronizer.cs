@@ -237,29 +237,29 @@ public sealed class DiffSynchronizer
         bool nulable = true;
         bool defecto = true;
         bool clavePrim = true;
-        bool clava_UNIQUE = true;
+        bool claveUnica = true;
         bool indice = true;
         bool desactivado = true;
         bool dependencias = true;
         bool clavesFK = true;
-        OptionsForm FFTables = new OptionsForm();
+        OptionsForm options = new OptionsForm();
 
-        if (FFTables.ShowDialog() == DialogResult.Cancel) {
+        if (options.ShowDialog() == DialogResult.Cancel) {
             MessageHelper.ShowWarning("Aplicar cambios", "No se han aplicado cambios");
             return false;
         }
 
-        tablas = FFTables.LeftUpperSecondEnabled;
-        campos = FFTables.LeftUpperFifthEnabled;
-        longitud = FFTables.LeftUpperFirstEnabled;
-        nulable = FFTables.LeftLowerSecondEnabled;
-        defecto = FFTables.LeftLowerFirstEnabled;
-        clavePrim = FFTables.RightLowerEnabled;
-        clava_UNIQUE = FFTables.LeftUpperThirdEnabled;
-        indice = FFTables.LeftUpperFourthEnabled;
-        desactivado = FFTables.RightUpperFirstEnabled;
-        dependencias = FFTables.RightUpperSecondEnabled;
-        clavesFK = FFTables.RightUpperThirdEnabled;
+        tablas = options.NewTablesEnabled;
+        campos = options.FieldsEnabled;
+        longitud = options.FieldLengthEnabled;
+        nulable = options.NullFieldsEnabled;
+        defecto = options.DefaultValuesEnabled;
+        clavePrim = options.PrimaryKeysEnabled;
+        claveUnica = options.UniqueConstraintsEnabled;
+        indice = options.IndexesEnabled;
+        desactivado = options.DisabledRecordsEnabled;
+        dependencias = options.TableDependenciesEnabled;
+        clavesFK = options.ForeignKeysEnabled;
 
         if (tablas == true)
         {
@@ -285,7 +285,7 @@ public sealed class DiffSynchronizer
         {
             bdRefAux.ejecutarProceso(StringResources.DecodeString(-687915947), conexRef, conexComp);
         }
-        if (clava_UNIQUE == true)
+        if (claveUnica == true)
         {
             bdRefAux.ejecutarProceso(StringResources.DecodeString(-687915965), conexRef, conexComp);
         }

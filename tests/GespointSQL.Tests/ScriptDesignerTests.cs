@@ -164,8 +164,8 @@ public class ScriptDesignerTests {
         }
         Assert.Empty(Column(destination, db, "SELECT * FROM Registro"));
         Action<Form> choose = options => {
-            Ui.Field<CheckBox>(options, "efficiency_unterklausel").Checked = true;
-            Ui.Field<CheckBox>(options, "fact_claus_efficiency").Checked = true;
+            Ui.Field<CheckBox>(options, "new_tables").Checked = true;
+            Ui.Field<CheckBox>(options, "primary_keys").Checked = true;
             Ui.Click(options, "ok_button");
         };
         using (var dialogs = new Dialogs(choose, Dialogs.Ok)) {

@@ -27,31 +27,31 @@ sealed partial class OptionsForm
     private void InitializeComponent()
     {
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.efficiency_rls_and_groupbox = new System.Windows.Forms.GroupBox();
-            this.fact_claus_efficiency = new System.Windows.Forms.CheckBox();
-            this.efficiency_selektion_groupbox = new System.Windows.Forms.GroupBox();
-            this.efficiency_optimierung_stark = new System.Windows.Forms.CheckBox();
-            this.selektion_nach_term_tiefe = new System.Windows.Forms.CheckBox();
-            this.selektion_nach_positiven_atome = new System.Windows.Forms.CheckBox();
-            this.efficiency_klauseln_groupbox = new System.Windows.Forms.GroupBox();
-            this.keine_traenen_menge_lemma = new System.Windows.Forms.CheckBox();
-            this.efficiency_optimierung_schwach = new System.Windows.Forms.CheckBox();
-            this.efficiency_schluss_groupbox = new System.Windows.Forms.GroupBox();
-            this.klausel_menge_beschraenken = new System.Windows.Forms.CheckBox();
-            this.efficiency_unterklausel = new System.Windows.Forms.CheckBox();
-            this.max_heuristik_selektion = new System.Windows.Forms.CheckBox();
-            this.min_heuristik_selektion = new System.Windows.Forms.CheckBox();
-            this.efficiency_literal_spezifisch = new System.Windows.Forms.CheckBox();
+            this.keys_groupbox = new System.Windows.Forms.GroupBox();
+            this.primary_keys = new System.Windows.Forms.CheckBox();
+            this.integrity_groupbox = new System.Windows.Forms.GroupBox();
+            this.disabled_records = new System.Windows.Forms.CheckBox();
+            this.table_dependencies = new System.Windows.Forms.CheckBox();
+            this.foreign_keys = new System.Windows.Forms.CheckBox();
+            this.values_groupbox = new System.Windows.Forms.GroupBox();
+            this.default_values = new System.Windows.Forms.CheckBox();
+            this.null_fields = new System.Windows.Forms.CheckBox();
+            this.structure_groupbox = new System.Windows.Forms.GroupBox();
+            this.field_length = new System.Windows.Forms.CheckBox();
+            this.new_tables = new System.Windows.Forms.CheckBox();
+            this.unique_constraints = new System.Windows.Forms.CheckBox();
+            this.indexes = new System.Windows.Forms.CheckBox();
+            this.fields = new System.Windows.Forms.CheckBox();
 
             this.ok_button = new System.Windows.Forms.Button();
             this.cancel_button = new System.Windows.Forms.Button();
 
             this.select_all = new System.Windows.Forms.CheckBox();
             this.groupBox1.SuspendLayout();
-            this.efficiency_rls_and_groupbox.SuspendLayout();
-            this.efficiency_selektion_groupbox.SuspendLayout();
-            this.efficiency_klauseln_groupbox.SuspendLayout();
-            this.efficiency_schluss_groupbox.SuspendLayout();
+            this.keys_groupbox.SuspendLayout();
+            this.integrity_groupbox.SuspendLayout();
+            this.values_groupbox.SuspendLayout();
+            this.structure_groupbox.SuspendLayout();
             this.SuspendLayout();
             //
             // groupBox1
@@ -59,10 +59,10 @@ sealed partial class OptionsForm
             this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                         | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBox1.Controls.Add(this.efficiency_rls_and_groupbox);
-            this.groupBox1.Controls.Add(this.efficiency_selektion_groupbox);
-            this.groupBox1.Controls.Add(this.efficiency_klauseln_groupbox);
-            this.groupBox1.Controls.Add(this.efficiency_schluss_groupbox);
+            this.groupBox1.Controls.Add(this.keys_groupbox);
+            this.groupBox1.Controls.Add(this.integrity_groupbox);
+            this.groupBox1.Controls.Add(this.values_groupbox);
+            this.groupBox1.Controls.Add(this.structure_groupbox);
             this.groupBox1.Location = new System.Drawing.Point(12, 12);
             this.groupBox1.Name = StringResources.DecodeString(-687931374);
             this.groupBox1.Size = new System.Drawing.Size(341, 361);
@@ -70,162 +70,162 @@ sealed partial class OptionsForm
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = StringResources.DecodeString(-687931388);
             //
-            // efficiency_rls_and_groupbox
+            // keys_groupbox
             //
-            this.efficiency_rls_and_groupbox.Controls.Add(this.fact_claus_efficiency);
-            this.efficiency_rls_and_groupbox.Location = new System.Drawing.Point(163, 193);
-            this.efficiency_rls_and_groupbox.Name = StringResources.DecodeString(-687931334);
-            this.efficiency_rls_and_groupbox.Size = new System.Drawing.Size(151, 154);
-            this.efficiency_rls_and_groupbox.TabIndex = 15;
-            this.efficiency_rls_and_groupbox.TabStop = false;
-            this.efficiency_rls_and_groupbox.Text = StringResources.DecodeString(-687931310);
+            this.keys_groupbox.Controls.Add(this.primary_keys);
+            this.keys_groupbox.Location = new System.Drawing.Point(163, 193);
+            this.keys_groupbox.Name = StringResources.DecodeString(-687931334);
+            this.keys_groupbox.Size = new System.Drawing.Size(151, 154);
+            this.keys_groupbox.TabIndex = 15;
+            this.keys_groupbox.TabStop = false;
+            this.keys_groupbox.Text = StringResources.DecodeString(-687931310);
             //
-            // fact_claus_efficiency
+            // primary_keys
             //
-            this.fact_claus_efficiency.AutoSize = true;
-            this.fact_claus_efficiency.Location = new System.Drawing.Point(6, 33);
-            this.fact_claus_efficiency.Name = StringResources.DecodeString(-687931321);
-            this.fact_claus_efficiency.Size = new System.Drawing.Size(62, 17);
-            this.fact_claus_efficiency.TabIndex = 10;
-            this.fact_claus_efficiency.Text = StringResources.DecodeString(-687915947);
-            this.fact_claus_efficiency.UseVisualStyleBackColor = true;
+            this.primary_keys.AutoSize = true;
+            this.primary_keys.Location = new System.Drawing.Point(6, 33);
+            this.primary_keys.Name = StringResources.DecodeString(-687931321);
+            this.primary_keys.Size = new System.Drawing.Size(62, 17);
+            this.primary_keys.TabIndex = 10;
+            this.primary_keys.Text = StringResources.DecodeString(-687915947);
+            this.primary_keys.UseVisualStyleBackColor = true;
             //
-            // efficiency_selektion_groupbox
+            // integrity_groupbox
             //
-            this.efficiency_selektion_groupbox.Controls.Add(this.efficiency_optimierung_stark);
-            this.efficiency_selektion_groupbox.Controls.Add(this.selektion_nach_term_tiefe);
-            this.efficiency_selektion_groupbox.Controls.Add(this.selektion_nach_positiven_atome);
-            this.efficiency_selektion_groupbox.Location = new System.Drawing.Point(163, 33);
-            this.efficiency_selektion_groupbox.Name = StringResources.DecodeString(-687931272);
-            this.efficiency_selektion_groupbox.Size = new System.Drawing.Size(151, 154);
-            this.efficiency_selektion_groupbox.TabIndex = 14;
-            this.efficiency_selektion_groupbox.TabStop = false;
-            this.efficiency_selektion_groupbox.Text = StringResources.DecodeString(-687931245);
+            this.integrity_groupbox.Controls.Add(this.disabled_records);
+            this.integrity_groupbox.Controls.Add(this.table_dependencies);
+            this.integrity_groupbox.Controls.Add(this.foreign_keys);
+            this.integrity_groupbox.Location = new System.Drawing.Point(163, 33);
+            this.integrity_groupbox.Name = StringResources.DecodeString(-687931272);
+            this.integrity_groupbox.Size = new System.Drawing.Size(151, 154);
+            this.integrity_groupbox.TabIndex = 14;
+            this.integrity_groupbox.TabStop = false;
+            this.integrity_groupbox.Text = StringResources.DecodeString(-687931245);
             //
-            // efficiency_optimierung_stark
+            // disabled_records
             //
-            this.efficiency_optimierung_stark.AutoSize = true;
-            this.efficiency_optimierung_stark.Location = new System.Drawing.Point(6, 33);
-            this.efficiency_optimierung_stark.Name = StringResources.DecodeString(-687931257);
-            this.efficiency_optimierung_stark.Size = new System.Drawing.Size(55, 17);
-            this.efficiency_optimierung_stark.TabIndex = 7;
-            this.efficiency_optimierung_stark.Text = StringResources.DecodeString(-687931207);
-            this.efficiency_optimierung_stark.UseVisualStyleBackColor = true;
+            this.disabled_records.AutoSize = true;
+            this.disabled_records.Location = new System.Drawing.Point(6, 33);
+            this.disabled_records.Name = StringResources.DecodeString(-687931257);
+            this.disabled_records.Size = new System.Drawing.Size(55, 17);
+            this.disabled_records.TabIndex = 7;
+            this.disabled_records.Text = StringResources.DecodeString(-687931207);
+            this.disabled_records.UseVisualStyleBackColor = true;
             //
-            // selektion_nach_term_tiefe
+            // table_dependencies
             //
-            this.selektion_nach_term_tiefe.AutoSize = true;
-            this.selektion_nach_term_tiefe.Location = new System.Drawing.Point(6, 56);
-            this.selektion_nach_term_tiefe.Name = StringResources.DecodeString(-687931228);
-            this.selektion_nach_term_tiefe.Size = new System.Drawing.Size(102, 17);
-            this.selektion_nach_term_tiefe.TabIndex = 8;
-            this.selektion_nach_term_tiefe.Text = StringResources.DecodeString(-687931172);
-            this.selektion_nach_term_tiefe.UseVisualStyleBackColor = true;
+            this.table_dependencies.AutoSize = true;
+            this.table_dependencies.Location = new System.Drawing.Point(6, 56);
+            this.table_dependencies.Name = StringResources.DecodeString(-687931228);
+            this.table_dependencies.Size = new System.Drawing.Size(102, 17);
+            this.table_dependencies.TabIndex = 8;
+            this.table_dependencies.Text = StringResources.DecodeString(-687931172);
+            this.table_dependencies.UseVisualStyleBackColor = true;
             //
-            // selektion_nach_positiven_atome
+            // foreign_keys
             //
-            this.selektion_nach_positiven_atome.AutoSize = true;
-            this.selektion_nach_positiven_atome.Location = new System.Drawing.Point(6, 79);
-            this.selektion_nach_positiven_atome.Name = StringResources.DecodeString(-687931147);
-            this.selektion_nach_positiven_atome.Size = new System.Drawing.Size(116, 17);
-            this.selektion_nach_positiven_atome.TabIndex = 9;
-            this.selektion_nach_positiven_atome.Text = StringResources.DecodeString(-687931153);
-            this.selektion_nach_positiven_atome.UseVisualStyleBackColor = true;
+            this.foreign_keys.AutoSize = true;
+            this.foreign_keys.Location = new System.Drawing.Point(6, 79);
+            this.foreign_keys.Name = StringResources.DecodeString(-687931147);
+            this.foreign_keys.Size = new System.Drawing.Size(116, 17);
+            this.foreign_keys.TabIndex = 9;
+            this.foreign_keys.Text = StringResources.DecodeString(-687931153);
+            this.foreign_keys.UseVisualStyleBackColor = true;
             //
-            // efficiency_klauseln_groupbox
+            // values_groupbox
             //
-            this.efficiency_klauseln_groupbox.Controls.Add(this.keine_traenen_menge_lemma);
-            this.efficiency_klauseln_groupbox.Controls.Add(this.efficiency_optimierung_schwach);
-            this.efficiency_klauseln_groupbox.Location = new System.Drawing.Point(6, 193);
-            this.efficiency_klauseln_groupbox.Name = StringResources.DecodeString(-687931130);
-            this.efficiency_klauseln_groupbox.Size = new System.Drawing.Size(151, 154);
-            this.efficiency_klauseln_groupbox.TabIndex = 13;
-            this.efficiency_klauseln_groupbox.TabStop = false;
-            this.efficiency_klauseln_groupbox.Text = StringResources.DecodeString(-687931080);
+            this.values_groupbox.Controls.Add(this.default_values);
+            this.values_groupbox.Controls.Add(this.null_fields);
+            this.values_groupbox.Location = new System.Drawing.Point(6, 193);
+            this.values_groupbox.Name = StringResources.DecodeString(-687931130);
+            this.values_groupbox.Size = new System.Drawing.Size(151, 154);
+            this.values_groupbox.TabIndex = 13;
+            this.values_groupbox.TabStop = false;
+            this.values_groupbox.Text = StringResources.DecodeString(-687931080);
             //
-            // keine_traenen_menge_lemma
+            // default_values
             //
-            this.keine_traenen_menge_lemma.AutoSize = true;
-            this.keine_traenen_menge_lemma.Location = new System.Drawing.Point(6, 33);
-            this.keine_traenen_menge_lemma.Name = StringResources.DecodeString(-687931097);
-            this.keine_traenen_menge_lemma.Size = new System.Drawing.Size(84, 17);
-            this.keine_traenen_menge_lemma.TabIndex = 5;
-            this.keine_traenen_menge_lemma.Text = StringResources.DecodeString(-687931044);
-            this.keine_traenen_menge_lemma.UseVisualStyleBackColor = true;
+            this.default_values.AutoSize = true;
+            this.default_values.Location = new System.Drawing.Point(6, 33);
+            this.default_values.Name = StringResources.DecodeString(-687931097);
+            this.default_values.Size = new System.Drawing.Size(84, 17);
+            this.default_values.TabIndex = 5;
+            this.default_values.Text = StringResources.DecodeString(-687931044);
+            this.default_values.UseVisualStyleBackColor = true;
             //
-            // efficiency_optimierung_schwach
+            // null_fields
             //
-            this.efficiency_optimierung_schwach.AutoSize = true;
-            this.efficiency_optimierung_schwach.Location = new System.Drawing.Point(6, 56);
-            this.efficiency_optimierung_schwach.Name = StringResources.DecodeString(-687931023);
-            this.efficiency_optimierung_schwach.Size = new System.Drawing.Size(117, 17);
-            this.efficiency_optimierung_schwach.TabIndex = 6;
-            this.efficiency_optimierung_schwach.Text = StringResources.DecodeString(-687931034);
-            this.efficiency_optimierung_schwach.UseVisualStyleBackColor = true;
+            this.null_fields.AutoSize = true;
+            this.null_fields.Location = new System.Drawing.Point(6, 56);
+            this.null_fields.Name = StringResources.DecodeString(-687931023);
+            this.null_fields.Size = new System.Drawing.Size(117, 17);
+            this.null_fields.TabIndex = 6;
+            this.null_fields.Text = StringResources.DecodeString(-687931034);
+            this.null_fields.UseVisualStyleBackColor = true;
             //
-            // efficiency_schluss_groupbox
+            // structure_groupbox
             //
-            this.efficiency_schluss_groupbox.Controls.Add(this.klausel_menge_beschraenken);
-            this.efficiency_schluss_groupbox.Controls.Add(this.efficiency_unterklausel);
-            this.efficiency_schluss_groupbox.Controls.Add(this.max_heuristik_selektion);
-            this.efficiency_schluss_groupbox.Controls.Add(this.min_heuristik_selektion);
-            this.efficiency_schluss_groupbox.Controls.Add(this.efficiency_literal_spezifisch);
-            this.efficiency_schluss_groupbox.Location = new System.Drawing.Point(6, 33);
-            this.efficiency_schluss_groupbox.Name = StringResources.DecodeString(-687930978);
-            this.efficiency_schluss_groupbox.Size = new System.Drawing.Size(151, 154);
-            this.efficiency_schluss_groupbox.TabIndex = 12;
-            this.efficiency_schluss_groupbox.TabStop = false;
-            this.efficiency_schluss_groupbox.Text = StringResources.DecodeString(-687930954);
+            this.structure_groupbox.Controls.Add(this.field_length);
+            this.structure_groupbox.Controls.Add(this.new_tables);
+            this.structure_groupbox.Controls.Add(this.unique_constraints);
+            this.structure_groupbox.Controls.Add(this.indexes);
+            this.structure_groupbox.Controls.Add(this.fields);
+            this.structure_groupbox.Location = new System.Drawing.Point(6, 33);
+            this.structure_groupbox.Name = StringResources.DecodeString(-687930978);
+            this.structure_groupbox.Size = new System.Drawing.Size(151, 154);
+            this.structure_groupbox.TabIndex = 12;
+            this.structure_groupbox.TabStop = false;
+            this.structure_groupbox.Text = StringResources.DecodeString(-687930954);
             //
-            // klausel_menge_beschraenken
+            // field_length
             //
-            this.klausel_menge_beschraenken.AutoSize = true;
-            this.klausel_menge_beschraenken.Location = new System.Drawing.Point(6, 33);
-            this.klausel_menge_beschraenken.Name = StringResources.DecodeString(-687930965);
-            this.klausel_menge_beschraenken.Size = new System.Drawing.Size(101, 17);
-            this.klausel_menge_beschraenken.TabIndex = 0;
-            this.klausel_menge_beschraenken.Text = StringResources.DecodeString(-687930915);
-            this.klausel_menge_beschraenken.UseVisualStyleBackColor = true;
+            this.field_length.AutoSize = true;
+            this.field_length.Location = new System.Drawing.Point(6, 33);
+            this.field_length.Name = StringResources.DecodeString(-687930965);
+            this.field_length.Size = new System.Drawing.Size(101, 17);
+            this.field_length.TabIndex = 0;
+            this.field_length.Text = StringResources.DecodeString(-687930915);
+            this.field_length.UseVisualStyleBackColor = true;
             //
-            // efficiency_unterklausel
+            // new_tables
             //
-            this.efficiency_unterklausel.AutoSize = true;
-            this.efficiency_unterklausel.Location = new System.Drawing.Point(6, 56);
-            this.efficiency_unterklausel.Name = StringResources.DecodeString(-687930896);
-            this.efficiency_unterklausel.Size = new System.Drawing.Size(107, 17);
-            this.efficiency_unterklausel.TabIndex = 1;
-            this.efficiency_unterklausel.Text = StringResources.DecodeString(-687930910);
-            this.efficiency_unterklausel.UseVisualStyleBackColor = true;
+            this.new_tables.AutoSize = true;
+            this.new_tables.Location = new System.Drawing.Point(6, 56);
+            this.new_tables.Name = StringResources.DecodeString(-687930896);
+            this.new_tables.Size = new System.Drawing.Size(107, 17);
+            this.new_tables.TabIndex = 1;
+            this.new_tables.Text = StringResources.DecodeString(-687930910);
+            this.new_tables.UseVisualStyleBackColor = true;
             //
-            // max_heuristik_selektion
+            // unique_constraints
             //
-            this.max_heuristik_selektion.AutoSize = true;
-            this.max_heuristik_selektion.Location = new System.Drawing.Point(6, 79);
-            this.max_heuristik_selektion.Name = StringResources.DecodeString(-687930855);
-            this.max_heuristik_selektion.Size = new System.Drawing.Size(104, 17);
-            this.max_heuristik_selektion.TabIndex = 2;
-            this.max_heuristik_selektion.Text = StringResources.DecodeString(-687930866);
-            this.max_heuristik_selektion.UseVisualStyleBackColor = true;
+            this.unique_constraints.AutoSize = true;
+            this.unique_constraints.Location = new System.Drawing.Point(6, 79);
+            this.unique_constraints.Name = StringResources.DecodeString(-687930855);
+            this.unique_constraints.Size = new System.Drawing.Size(104, 17);
+            this.unique_constraints.TabIndex = 2;
+            this.unique_constraints.Text = StringResources.DecodeString(-687930866);
+            this.unique_constraints.UseVisualStyleBackColor = true;
             //
-            // min_heuristik_selektion
+            // indexes
             //
-            this.min_heuristik_selektion.AutoSize = true;
-            this.min_heuristik_selektion.Location = new System.Drawing.Point(6, 102);
-            this.min_heuristik_selektion.Name = StringResources.DecodeString(-687930843);
-            this.min_heuristik_selektion.Size = new System.Drawing.Size(110, 17);
-            this.min_heuristik_selektion.TabIndex = 3;
-            this.min_heuristik_selektion.Text = StringResources.DecodeString(-687930790);
-            this.min_heuristik_selektion.UseVisualStyleBackColor = true;
+            this.indexes.AutoSize = true;
+            this.indexes.Location = new System.Drawing.Point(6, 102);
+            this.indexes.Name = StringResources.DecodeString(-687930843);
+            this.indexes.Size = new System.Drawing.Size(110, 17);
+            this.indexes.TabIndex = 3;
+            this.indexes.Text = StringResources.DecodeString(-687930790);
+            this.indexes.UseVisualStyleBackColor = true;
             //
-            // efficiency_literal_spezifisch
+            // fields
             //
-            this.efficiency_literal_spezifisch.AutoSize = true;
-            this.efficiency_literal_spezifisch.Location = new System.Drawing.Point(6, 125);
-            this.efficiency_literal_spezifisch.Name = StringResources.DecodeString(-687930767);
-            this.efficiency_literal_spezifisch.Size = new System.Drawing.Size(54, 17);
-            this.efficiency_literal_spezifisch.TabIndex = 4;
-            this.efficiency_literal_spezifisch.Text = StringResources.DecodeString(-687916005);
-            this.efficiency_literal_spezifisch.UseVisualStyleBackColor = true;
+            this.fields.AutoSize = true;
+            this.fields.Location = new System.Drawing.Point(6, 125);
+            this.fields.Name = StringResources.DecodeString(-687930767);
+            this.fields.Size = new System.Drawing.Size(54, 17);
+            this.fields.TabIndex = 4;
+            this.fields.Text = StringResources.DecodeString(-687916005);
+            this.fields.UseVisualStyleBackColor = true;
             //
             // ok_button
             //
@@ -278,14 +278,14 @@ sealed partial class OptionsForm
             this.Name = StringResources.DecodeString(-687930703);
             this.Text = StringResources.DecodeString(-687930712);
             this.groupBox1.ResumeLayout(false);
-            this.efficiency_rls_and_groupbox.ResumeLayout(false);
-            this.efficiency_rls_and_groupbox.PerformLayout();
-            this.efficiency_selektion_groupbox.ResumeLayout(false);
-            this.efficiency_selektion_groupbox.PerformLayout();
-            this.efficiency_klauseln_groupbox.ResumeLayout(false);
-            this.efficiency_klauseln_groupbox.PerformLayout();
-            this.efficiency_schluss_groupbox.ResumeLayout(false);
-            this.efficiency_schluss_groupbox.PerformLayout();
+            this.keys_groupbox.ResumeLayout(false);
+            this.keys_groupbox.PerformLayout();
+            this.integrity_groupbox.ResumeLayout(false);
+            this.integrity_groupbox.PerformLayout();
+            this.values_groupbox.ResumeLayout(false);
+            this.values_groupbox.PerformLayout();
+            this.structure_groupbox.ResumeLayout(false);
+            this.structure_groupbox.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -296,20 +296,20 @@ sealed partial class OptionsForm
     private System.Windows.Forms.GroupBox groupBox1;
     private System.Windows.Forms.Button ok_button;
     private System.Windows.Forms.Button cancel_button;
-    private System.Windows.Forms.CheckBox klausel_menge_beschraenken;
-    private System.Windows.Forms.CheckBox fact_claus_efficiency;
-    private System.Windows.Forms.CheckBox selektion_nach_positiven_atome;
-    private System.Windows.Forms.CheckBox selektion_nach_term_tiefe;
-    private System.Windows.Forms.CheckBox efficiency_optimierung_stark;
-    private System.Windows.Forms.CheckBox efficiency_optimierung_schwach;
-    private System.Windows.Forms.CheckBox keine_traenen_menge_lemma;
-    private System.Windows.Forms.CheckBox efficiency_literal_spezifisch;
-    private System.Windows.Forms.CheckBox min_heuristik_selektion;
-    private System.Windows.Forms.CheckBox max_heuristik_selektion;
-    private System.Windows.Forms.CheckBox efficiency_unterklausel;
-    private System.Windows.Forms.GroupBox efficiency_klauseln_groupbox;
-    private System.Windows.Forms.GroupBox efficiency_schluss_groupbox;
-    private System.Windows.Forms.GroupBox efficiency_selektion_groupbox;
-    private System.Windows.Forms.GroupBox efficiency_rls_and_groupbox;
+    private System.Windows.Forms.CheckBox field_length;
+    private System.Windows.Forms.CheckBox primary_keys;
+    private System.Windows.Forms.CheckBox foreign_keys;
+    private System.Windows.Forms.CheckBox table_dependencies;
+    private System.Windows.Forms.CheckBox disabled_records;
+    private System.Windows.Forms.CheckBox null_fields;
+    private System.Windows.Forms.CheckBox default_values;
+    private System.Windows.Forms.CheckBox fields;
+    private System.Windows.Forms.CheckBox indexes;
+    private System.Windows.Forms.CheckBox unique_constraints;
+    private System.Windows.Forms.CheckBox new_tables;
+    private System.Windows.Forms.GroupBox values_groupbox;
+    private System.Windows.Forms.GroupBox structure_groupbox;
+    private System.Windows.Forms.GroupBox integrity_groupbox;
+    private System.Windows.Forms.GroupBox keys_groupbox;
     private System.Windows.Forms.CheckBox select_all;
 }

@@ -3,17 +3,17 @@ using System.Windows.Forms;
 
 public sealed partial class OptionsForm : Form
 {
-    public bool LeftUpperSecondEnabled;
-    public bool LeftUpperFifthEnabled;
-    public bool LeftUpperFirstEnabled;
-    public bool LeftLowerSecondEnabled;
-    public bool LeftLowerFirstEnabled;
-    public bool RightLowerEnabled;
-    public bool LeftUpperThirdEnabled;
-    public bool LeftUpperFourthEnabled;
-    public bool RightUpperFirstEnabled;
-    public bool RightUpperSecondEnabled;
-    public bool RightUpperThirdEnabled;
+    public bool NewTablesEnabled;
+    public bool FieldsEnabled;
+    public bool FieldLengthEnabled;
+    public bool NullFieldsEnabled;
+    public bool DefaultValuesEnabled;
+    public bool PrimaryKeysEnabled;
+    public bool UniqueConstraintsEnabled;
+    public bool IndexesEnabled;
+    public bool DisabledRecordsEnabled;
+    public bool TableDependenciesEnabled;
+    public bool ForeignKeysEnabled;
 
     /// <summary>
     /// Initializes a new instance of the OptionsForm class.
@@ -47,17 +47,17 @@ public sealed partial class OptionsForm : Form
 
     void ok_button_Click(object sender, EventArgs e)
     {
-        LeftUpperSecondEnabled = efficiency_unterklausel.Checked;
-        LeftUpperFifthEnabled = efficiency_literal_spezifisch.Checked;
-        LeftUpperFirstEnabled = klausel_menge_beschraenken.Checked;
-        LeftLowerSecondEnabled = efficiency_optimierung_schwach.Checked;
-        LeftLowerFirstEnabled = keine_traenen_menge_lemma.Checked;
-        RightLowerEnabled = fact_claus_efficiency.Checked;
-        LeftUpperThirdEnabled = max_heuristik_selektion.Checked;
-        LeftUpperFourthEnabled = min_heuristik_selektion.Checked;
-        RightUpperFirstEnabled = efficiency_optimierung_stark.Checked;
-        RightUpperSecondEnabled = selektion_nach_term_tiefe.Checked;
-        RightUpperThirdEnabled = selektion_nach_positiven_atome.Checked;
+        NewTablesEnabled = new_tables.Checked;
+        FieldsEnabled = fields.Checked;
+        FieldLengthEnabled = field_length.Checked;
+        NullFieldsEnabled = null_fields.Checked;
+        DefaultValuesEnabled = default_values.Checked;
+        PrimaryKeysEnabled = primary_keys.Checked;
+        UniqueConstraintsEnabled = unique_constraints.Checked;
+        IndexesEnabled = indexes.Checked;
+        DisabledRecordsEnabled = disabled_records.Checked;
+        TableDependenciesEnabled = table_dependencies.Checked;
+        ForeignKeysEnabled = foreign_keys.Checked;
 
         this.DialogResult = DialogResult.OK;
         this.Close();
