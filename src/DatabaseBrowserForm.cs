@@ -25,12 +25,12 @@ public sealed partial class DatabaseBrowserForm : Form {
         
     //===== USER INTERFACE
     private void connect(object sender, EventArgs e) {
-        ConnectionSettings2.PrimaryText = _serverText.Text;
-        ConnectionSettings2.SecondaryText = _userText.Text;
-        ConnectionSettings2.TertiaryText = _pwdText.Text;
-        ConnectionSettings2.IsEnabled = false;
+        ServerLogin.Server = _serverText.Text;
+        ServerLogin.User = _userText.Text;
+        ServerLogin.Password = _pwdText.Text;
+        ServerLogin.IntegratedSecurity = false;
 
-        if ((DataSources.LocalDBInstance().Connect(ConnectionSettings2.PrimaryText, StringResources.DecodeString(-687917211), ConnectionSettings2.SecondaryText, ConnectionSettings2.TertiaryText, false, false)) == true) {
+        if ((DataSources.LocalDBInstance().Connect(ServerLogin.Server, StringResources.DecodeString(-687917211), ServerLogin.User, ServerLogin.Password, false, false)) == true) {
             MessageHelper.ShowInfo(StringResources.DecodeString(-687930687), StringResources.DecodeString(-687920623));
             this.metaFill();
             return;

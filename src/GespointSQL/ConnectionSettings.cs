@@ -43,9 +43,9 @@ public sealed class ConnectionSettings {
     }
 }
 
-public static class ConnectionSettings2 {
-    public static string PrimaryText;
-    public static string SecondaryText;
-    public static string TertiaryText;
-    public static bool IsEnabled;
+public static class ServerLogin {
+    public static string Server;
+    public static string User;
+    public static string Password;
+    public static bool IntegratedSecurity;
 }

@@ -11,7 +11,7 @@ public static class DataSources {
     }
 
     public static string DatabaseConnectionString(string database) {
-        return ConnectionSettings.BuildConnectionString(ConnectionSettings2.PrimaryText, database, ConnectionSettings2.SecondaryText, ConnectionSettings2.TertiaryText, ConnectionSettings2.IsEnabled);
+        return ConnectionSettings.BuildConnectionString(ServerLogin.Server, database, ServerLogin.User, ServerLogin.Password, ServerLogin.IntegratedSecurity);
     }
 
     public static bool ConnectionAvailable() {
