@@ -486,9 +486,8 @@ public sealed class DatabaseCompareForm : Form
         }
         else
         {
-            ConnectionSettings settings = new ConnectionSettings();
             this.tvOrigen.Nodes.Clear();
-            settings = this.BuildSourceSettings();
+            ConnectionSettings settings = this.BuildSourceSettings();
             MessageHelper.ShowProgress("Cargando metadatos del origen ...", 0, 0, false);
             DataQuery tables = new DataQuery(settings);
             DataQuery columns = new DataQuery(settings);
@@ -820,8 +819,7 @@ public sealed class DatabaseCompareForm : Form
 
     private void LoadSourceCatalogs()
     {
-        DataQuery query = new DataQuery(string.Empty);
-        query = this.QueryCatalogs(Side.Source);
+        DataQuery query = this.QueryCatalogs(Side.Source);
         this.cbCatalogoOrigen.Items.Clear();
         if (query != null)
         {
@@ -834,8 +832,7 @@ public sealed class DatabaseCompareForm : Form
 
     private void LoadSourceSqlCatalogs()
     {
-        DataQuery query = new DataQuery(string.Empty);
-        query = this.QueryCatalogs(Side.Source);
+        DataQuery query = this.QueryCatalogs(Side.Source);
         this.cbCatalogoOrigenSQL.Items.Clear();
         if (query != null)
         {
@@ -848,8 +845,7 @@ public sealed class DatabaseCompareForm : Form
 
     private void LoadTargetCatalogs()
     {
-        DataQuery query = new DataQuery(string.Empty);
-        query = this.QueryCatalogs(Side.Target);
+        DataQuery query = this.QueryCatalogs(Side.Target);
         this.cbCatalogoDestino.Items.Clear();
         if (query != null)
         {
@@ -862,8 +858,7 @@ public sealed class DatabaseCompareForm : Form
 
     private void LoadTargetSqlCatalogs()
     {
-        DataQuery query = new DataQuery(string.Empty);
-        query = this.QueryCatalogs(Side.Target);
+        DataQuery query = this.QueryCatalogs(Side.Target);
         this.cbCatalogoDestinoSQL.Items.Clear();
         if (query != null)
         {

@@ -62,7 +62,6 @@ public sealed class DifferencesForm : Form {
 		}
 	}
 	private void HandleConfirmClick( object sender, EventArgs e ) {
-		DSOperacionesSQL dsOperacionesSQL = new DSOperacionesSQL();
 		this.differencesGrid.Sort( this.differencesGrid.Columns[ this.orderColumn.Index ], System.ComponentModel.ListSortDirection.Ascending );
 		
 		for( int i = 0; i < this.differencesGrid.Rows.Count; i++ ) {

@@ -660,11 +660,7 @@ public sealed class MainForm : System.Windows.Forms.Form {
         compareButton = new System.Windows.Forms.ToolStripButton();
         toolStrip.SuspendLayout();
         this.SuspendLayout();
-        System.Windows.Forms.ToolStripItemCollection items = toolStrip.Items;
-        System.Windows.Forms.ToolStripItem[] buttons = new System.Windows.Forms.ToolStripItem[2];
-        buttons[0] = browseButton;
-        buttons[1] = compareButton;
-        items.AddRange(buttons);
+        toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { browseButton, compareButton });
         toolStrip.Location = new System.Drawing.Point(0, 0);
         toolStrip.Name = StringResources.DecodeString(-687927518);
         toolStrip.Size = new System.Drawing.Size(1206, 25);

@@ -49,9 +49,7 @@ public sealed class DiffSynchronizer
         bdTablaComp.doQuery(StringResources.DecodeString(-687921257), true, true);
 
         DataQuery bdListaRef = new DataQuery(conexRef);
-        DataQuery bdRefAux = new DataQuery(conexRef);
         DataQuery bdListaComp = new DataQuery(conexComp);
-        DataQuery bdComAux = new DataQuery(conexComp);
         bdListaComp.doQuery(StringResources.DecodeString(-687917007), true, true);
 
         DataRow[] filas;
@@ -199,7 +197,6 @@ public sealed class DiffSynchronizer
 
     public void ExportScript(ConnectionSettings conexRef, ref DSOperacionesSQL DSTrabajoSQL)
     {
-        DataQuery bdRefAux = new DataQuery(conexRef);
         string cad;
         SaveFileDialog sfd = new SaveFileDialog();
         sfd.Title = "Select destination file";
@@ -446,7 +443,6 @@ public sealed class DiffSynchronizer
 
     private void EliminarColumna(string tabla, string campo, ConnectionSettings conexion)
     {
-        DataQuery bdAux = new DataQuery(conexion);
         string code;
         DataTable restricciones = ObtenerRestricciones(tabla, campo, conexion);
         for (int i = 0; i < restricciones.Rows.Count; i++)
