@@ -46,17 +46,17 @@ public sealed partial class DatabaseBrowserForm : Form {
         }
 
         MessageHelper.ShowProgress(StringResources.DecodeString(-687917584), 0, 0, false);
-        ConnectionSettings frmStuff = new ConnectionSettings();
+        ConnectionSettings settings = new ConnectionSettings();
         string __database;
         if (_loadDB.SelectedItem.ToString() == StringResources.DecodeString(-687917211)) {
-            frmStuff = DataSources.LocalDBInstance();
+            settings = DataSources.LocalDBInstance();
         }
         else {
             __database = _loadDB.SelectedItem.ToString().Substring(9);
-            frmStuff.Connect(DataSources.DatabaseConnectionString(__database));
+            settings.Connect(DataSources.DatabaseConnectionString(__database));
         }
 
-        DataQuery _meta = new DataQuery(frmStuff);
+        DataQuery _meta = new DataQuery(settings);
         _metaDisplayTreeView.Nodes.Clear();
         _meta.doQuery(StringResources.DecodeString(-687917007), true, true);
         string __l;
@@ -75,17 +75,17 @@ public sealed partial class DatabaseBrowserForm : Form {
     private void expand(object sender, TreeViewCancelEventArgs e) {
         if (e.Node.Nodes.Count == 1) {
             e.Node.Nodes.Clear();
-            ConnectionSettings frmStuff = new ConnectionSettings();
+            ConnectionSettings settings = new ConnectionSettings();
             string __database;
             if (_loadDB.SelectedItem.ToString() == StringResources.DecodeString(-687917211)) {
-                frmStuff = DataSources.LocalDBInstance();
+                settings = DataSources.LocalDBInstance();
             }
             else {
                 __database = _loadDB.SelectedItem.ToString().Substring(9);
-                frmStuff.Connect(DataSources.DatabaseConnectionString(__database));
+                settings.Connect(DataSources.DatabaseConnectionString(__database));
             }
 
-            DataQuery _meta = new DataQuery(frmStuff);
+            DataQuery _meta = new DataQuery(settings);
             string __val = e.Node.Text;
             _meta.doQuery(StringResources.DecodeString(-687917588) + __val + StringResources.DecodeString(-687917522), true, true);
             string output;
